@@ -49,8 +49,8 @@ public class okbtn_Script : MonoBehaviour
 		float pauseEndTime = Time.realtimeSinceStartup + p;
 		while (Time.realtimeSinceStartup < pauseEndTime){
 			yield return 1;
-			removetext();
 		}
+		removetext();
 		Time.timeScale = 0;
 	}
 	

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DoorOpenNew_Script : MonoBehaviour {
+
+	// The door is closed.
+	public static bool closedoor;
+}
