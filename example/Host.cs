@@ -152,7 +152,6 @@ public static class Host
 	static void Stage(int stage)
 	{
 		GameManager_Script.stageNum = stage;
-		Add<GameManager_Script>("GameManager");
 		Screen.SetResolution(400, 800, false);
 		Player();
 		var joystick = Add<CNJoystick>("Joystick");
