@@ -51,7 +51,7 @@ public class okbtn_Script : MonoBehaviour
 			yield return 1;
 		}
 		removetext();
-		Time.timeScale = 0;
+		Time.timeScale = 1;
 	}
 	
 	/// <summary>

@@ -81,6 +81,7 @@ public class GameTests
 				Assert.True(Find("Battery").activeSelf);
 				Assert.False(Find("Keypad").activeSelf);
 				Host.Do("wait 1");
+				Assert.Equal(1, Time.timeScale);
 				Assert.True(Find("Keypad").activeSelf);
 				Assert.Equal(new[] { "", "", "", "" }, Digits());
 				Assert.All(Enumerable.Range(0, 4), i => Assert.True(Find("Digit" + i).GetComponent<UILabel>().enabled));
@@ -122,9 +123,8 @@ public class GameTests
 		Assert.False(Find("Joystick").activeSelf);
 		Assert.All(new[] { "Touch", "Earn", "Pause" }, name => Assert.False(Find(name).GetComponent<UIButton>().isEnabled));
 
-		Type(new[] { 0, 0, 0, 0 });
-		Host.Do("wait 1");
 		Host.Do("click 5");
+		Host.Do("click OK");
 		Assert.Equal(0, Time.timeScale);
 		Host.Do("click QuizExit");
 		Assert.False(Find("QuizMachine").activeSelf);
